@@ -210,6 +210,7 @@ namespace ArduinoFontEditor {
             this.BTN_64X96.TabIndex = 11;
             this.BTN_64X96.Text = "64x96";
             this.BTN_64X96.UseVisualStyleBackColor = true;
+            this.BTN_64X96.Click += new System.EventHandler(this.BTN_Size_Click);
             // 
             // BTN_8X12
             // 
@@ -220,6 +221,7 @@ namespace ArduinoFontEditor {
             this.BTN_8X12.TabIndex = 10;
             this.BTN_8X12.Text = "8x12";
             this.BTN_8X12.UseVisualStyleBackColor = true;
+            this.BTN_8X12.Click += new System.EventHandler(this.BTN_Size_Click);
             // 
             // BTN_16X16
             // 
@@ -230,6 +232,7 @@ namespace ArduinoFontEditor {
             this.BTN_16X16.TabIndex = 9;
             this.BTN_16X16.Text = "16x16";
             this.BTN_16X16.UseVisualStyleBackColor = true;
+            this.BTN_16X16.Click += new System.EventHandler(this.BTN_Size_Click);
             // 
             // BTN_16X24
             // 
@@ -240,6 +243,7 @@ namespace ArduinoFontEditor {
             this.BTN_16X24.TabIndex = 8;
             this.BTN_16X24.Text = "16x24";
             this.BTN_16X24.UseVisualStyleBackColor = true;
+            this.BTN_16X24.Click += new System.EventHandler(this.BTN_Size_Click);
             // 
             // BTN_32X48
             // 
@@ -250,6 +254,7 @@ namespace ArduinoFontEditor {
             this.BTN_32X48.TabIndex = 7;
             this.BTN_32X48.Text = "32x48";
             this.BTN_32X48.UseVisualStyleBackColor = true;
+            this.BTN_32X48.Click += new System.EventHandler(this.BTN_Size_Click);
             // 
             // LBL_PixY
             // 
@@ -367,6 +372,7 @@ namespace ArduinoFontEditor {
             this.button2.TabIndex = 35;
             this.button2.Text = "64x96";
             this.button2.UseVisualStyleBackColor = true;
+            this.button2.Click += new System.EventHandler(this.BTN_Size_Click);
             // 
             // CBX_Nums
             // 

@@ -736,6 +736,7 @@ namespace ArduinoFontEditor {
 
                                         if (sNums) {
                                             // Draw pixel numbers
+                                            clr = pixOnColor;
                                             if (sFill) {
                                                     if (symBits[lastPixelIndex]) clr = pixOffColor;
                                             }
@@ -1453,12 +1454,12 @@ namespace ArduinoFontEditor {
         private void NMR_Prop_ValueChanged(object sender, EventArgs e) {
             symbPixelsProp = (float)NMR_Prop.Value;
             if (sMode == 0) {
-                // The cast truncates. Setting a value outside the spinner's range throws, because
-                // NumericUpDown rejects out-of-range values.
-                NMR_PixX.Value = (int)(NMR_PixY.Value * (decimal)symbPixelsProp);
+                // The cast truncates. The other spinner is set only when the value fits its
+                // Maximum, as in NMR_PixX_ValueChanged.
+                if (NMR_PixY.Value * (decimal)symbPixelsProp <= NMR_PixX.Maximum) NMR_PixX.Value = (int)(NMR_PixY.Value * (decimal)symbPixelsProp);
             }
             else if (sMode == 1) {
-                NMR_PixY.Value = (int)(NMR_PixX.Value * (decimal)symbPixelsProp);
+                if (NMR_PixX.Value * (decimal)symbPixelsProp <= NMR_PixY.Maximum) NMR_PixY.Value = (int)(NMR_PixX.Value * (decimal)symbPixelsProp);
             }
         }
 
@@ -1470,8 +1471,25 @@ namespace ArduinoFontEditor {
         private void button18_Click(object sender, EventArgs e) {
             FormImportSymbolData f = new FormImportSymbolData();
             if(DialogResult.OK == f.ShowDialog()) {
+                // As many bytes as both hold; the rest of the glyph becomes zero.
+                nBytes = f.symbBytes;
+                Array.Clear(symbTestBytes, 0, symbTestBytes.Length);
+                Array.Copy(nBytes, symbTestBytes, Math.Min(nBytes.Length, symbTestBytes.Length));
 
+                TestSymbolCreate();
+                BitsSymbolToArray();
+                RedrawScreen();
             }
+        }
+
+        /// <summary>
+        /// Shared by the six size buttons: Pix X takes the first number of the label, then Pix Y
+        /// the second; the spinners' own handlers rebuild the glyph.
+        /// </summary>
+        private void BTN_Size_Click(object sender, EventArgs e) {
+            string[] sz = ((Button)sender).Text.Split('x');
+            NMR_PixX.Value = int.Parse(sz[0]);
+            NMR_PixY.Value = int.Parse(sz[1]);
         }
 
         /// <summary>

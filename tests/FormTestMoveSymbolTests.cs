@@ -1,0 +1,89 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ArduinoFontEditor.Tests
+{
+    public class FormTestMoveSymbolTests
+    {
+        static bool[] Glyph(FormTestMoveSymbol f)
+        {
+            return (bool[])Ui.Get<bool[]>(f, "symbTestBits").Clone();
+        }
+
+        /// <summary>
+        /// Press and release a move button, as its MouseDown and MouseUp bring it.
+        /// </summary>
+        static void Press(FormTestMoveSymbol f, string button)
+        {
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+            Ui.Call(Ui.Find<Button>(f, button), "OnMouseDown", e);
+            Ui.Call(Ui.Find<Button>(f, button), "OnMouseUp", e);
+        }
+
+        /// <summary>
+        /// 16x8 pixels, two bytes a row, most significant bit leftmost.
+        /// </summary>
+        static bool[] Bits(byte[] bytes)
+        {
+            return Enumerable.Range(0, bytes.Length * 8).Select(i => ((bytes[i / 8] >> (7 - i % 8)) & 1) == 1).ToArray();
+        }
+
+        [Fact]
+        public void MoveButtonsShiftTheGlyphOneStepWithWrapAround()
+        {
+            using (FormTestMoveSymbol f = Ui.Shown<FormTestMoveSymbol>())
+            {
+                Ui.Find<NumericUpDown>(f, "numericUpDown1").Value = 1;
+                bool[] glyph = Glyph(f);
+
+                Press(f, "BTN_ToLeft");
+                Assert.Equal(glyph.Skip(1).Take(15), Glyph(f).Take(15));
+                Press(f, "BTN_ToRight");
+                Assert.Equal(glyph, Glyph(f));
+
+                Press(f, "BTN_ToTop");
+                Assert.Equal(glyph.Skip(16).Take(16), Glyph(f).Take(16));
+                Press(f, "BTN_ToBottom");
+                Assert.Equal(glyph, Glyph(f));
+            }
+        }
+
+        [Fact]
+        public void PatternSpinnerSwitchesBetweenTheFourTestPatterns()
+        {
+            using (FormTestMoveSymbol f = Ui.Shown<FormTestMoveSymbol>())
+            {
+                NumericUpDown pattern = Ui.Find<NumericUpDown>(f, "numericUpDown1");
+
+                pattern.Value = 1;
+                Assert.Equal(Bits(new byte[] { 0, 0, 53, 84, 32, 0, 46, 252, 63, 116, 0, 4, 42, 172, 0, 0 }), Glyph(f));
+                pattern.Value = 2;
+                Assert.All(Glyph(f), b => Assert.False(b));
+                pattern.Value = 3;
+                Assert.All(Glyph(f), b => Assert.True(b));
+                pattern.Value = 0;
+                Assert.Equal(Bits(new byte[] { 170, 170, 85, 85, 170, 170, 85, 85, 170, 170, 85, 85, 170, 170, 85, 85 }), Glyph(f));
+            }
+        }
+
+        [Fact]
+        public void ToArrayAndToSymbolCopyBetweenTheGlyphAndTheWorkBuffer()
+        {
+            using (FormTestMoveSymbol f = Ui.Shown<FormTestMoveSymbol>())
+            {
+                bool[] glyph = Ui.Get<bool[]>(f, "symbTestBits");
+                Assert.True(glyph[0]);
+
+                glyph[0] = false;
+                Ui.Find<Button>(f, "BTN_ToSymbol").PerformClick();
+                Assert.True(glyph[0]);
+
+                glyph[0] = false;
+                Ui.Find<Button>(f, "BTN_ToArray").PerformClick();
+                Ui.Find<Button>(f, "BTN_ToSymbol").PerformClick();
+                Assert.False(glyph[0]);
+            }
+        }
+    }
+}
