@@ -23,6 +23,7 @@ namespace ArduinoFontEditor
         private BufferedGraphics bigSymGrp;
         private BufferedGraphics bigInfoGrp;
         private BufferedGraphicsContext frmContextGrp;
+        private Graphics frmGrp;
 
         //View areas
         private Rectangle bigSymFullRect;
@@ -68,12 +69,12 @@ namespace ArduinoFontEditor
         private bool inRegion;
         private bool changed;
         private bool loaded;
-        private int curPixelIndex;
+        private int curPixelIndex = -1;
         /// <summary>
         /// Index of the pixel that is currently highlighted, or -1 when none is. The hover logic
         /// repaints this pixel in its real colour before it highlights another one.
         /// </summary>
-        private int lastPixelIndex;
+        private int lastPixelIndex = -1;
         /// <summary>
         /// Top-left corner of the last highlighted pixel. A Ctrl-drag compares it with the new
         /// pixel to choose the shift direction.
@@ -184,8 +185,13 @@ namespace ArduinoFontEditor
             // form size covers both allocations below.
             this.frmContextGrp.MaximumBuffer = new Size(this.Width, this.Height);
 
+            //Release the previous Symbol Graphics Buffer and form Graphics
+            if (this.bigSymGrp != null) this.bigSymGrp.Dispose();
+            if (this.frmGrp != null) this.frmGrp.Dispose();
+            this.frmGrp = this.CreateGraphics();
+
             //Symbol Graphics Buffer
-            this.bigSymGrp = this.frmContextGrp.Allocate(this.CreateGraphics(),
+            this.bigSymGrp = this.frmContextGrp.Allocate(this.frmGrp,
                 new Rectangle(this.bigSymFullRect.Location, this.bigSymFullRect.Size));
 
             //Quality
@@ -194,7 +200,7 @@ namespace ArduinoFontEditor
             this.bigSymGrp.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
 
             //Info Panel Graphics Buffer
-            this.bigInfoGrp = this.frmContextGrp.Allocate(this.CreateGraphics(),
+            this.bigInfoGrp = this.frmContextGrp.Allocate(this.frmGrp,
                 new Rectangle(this.BigInfoFullRect.Location, this.BigInfoFullRect.Size));
 
             //Quality
@@ -203,9 +209,9 @@ namespace ArduinoFontEditor
             this.bigInfoGrp.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
 
             //Graphics Clip Region
-            this.bigSymGrp.Graphics.Clip = new Region(bigSymAreaRect);
+            this.bigSymGrp.Graphics.SetClip(bigSymAreaRect);
             //Graphics Clip Region
-            this.bigInfoGrp.Graphics.Clip = new Region(this.bigInfoRect);
+            this.bigInfoGrp.Graphics.SetClip(this.bigInfoRect);
         }
         /// <summary>
         /// Calculate big View Size
@@ -292,8 +298,9 @@ namespace ArduinoFontEditor
             testStrFrt.LineAlignment = System.Drawing.StringAlignment.Center;
 
             //draw info text
-            this.bigInfoGrp.Graphics.DrawString(this.infoText, this.bigInfoFont,
-                new System.Drawing.SolidBrush(this.bigInfoForeColor), this.bigInfoRect, testStrFrt);
+            using (System.Drawing.SolidBrush testStrBr = new System.Drawing.SolidBrush(this.bigInfoForeColor))
+                this.bigInfoGrp.Graphics.DrawString(this.infoText, this.bigInfoFont, testStrBr, this.bigInfoRect, testStrFrt);
+            testStrFrt.Dispose();
 
             //RENDER Global
             this.bigInfoGrp.Render();
@@ -478,6 +485,7 @@ namespace ArduinoFontEditor
                 int lIndex = rPixelsX;
 
                 this.symbPixPaths = new System.Drawing.Drawing2D.GraphicsPath[this.symBits.Length];
+                if (this.symbPixPens != null) foreach (Pen pixPen in this.symbPixPens) pixPen.Dispose();
                 this.symbPixPens = new Pen[this.symBits.Length];
                 this.symbPixIndex = new int[this.symBits.Length];
                 for (int i = 0; i < this.symBits.Length; i++)
@@ -583,6 +591,7 @@ namespace ArduinoFontEditor
                 bigSymGrp.Graphics.FillPath(sCr, pPath);
             else
                 bigSymGrp.Graphics.DrawLines(cCr, pPath.PathPoints);
+            sCr.Dispose(); cCr.Dispose();
             if (nums)
             {
                 Color fontColor = pixOnColor;
@@ -605,6 +614,7 @@ namespace ArduinoFontEditor
                 Font pFonte = new Font(@"lucida console", fSize, FontStyle.Regular);
                 PointF textPoint = new PointF(pPath.GetBounds().X + pPath.GetBounds().Width / 2 - (fSize * pSText.ToCharArray().Length / 2), pPath.GetBounds().Y + pPath.GetBounds().Height / 2 - fSize / 2);
                 bigSymGrp.Graphics.DrawString(pSText, pFonte, fBrush, textPoint);
+                fBrush.Dispose(); pFonte.Dispose();
             }
         }
         /// <summary>
@@ -665,9 +675,9 @@ namespace ArduinoFontEditor
                                     if (symBits[lastPixelIndex])
                                         resFr = this.pixOnColor;
                                     if (this.sFill)
-                                        this.bigSymGrp.Graphics.FillPath(new SolidBrush(resFr), this.symbPixPaths[lastPixelIndex]);
+                                        using (SolidBrush resBr = new SolidBrush(resFr)) this.bigSymGrp.Graphics.FillPath(resBr, this.symbPixPaths[lastPixelIndex]);
                                     else
-                                        this.bigSymGrp.Graphics.DrawLines(new Pen(resFr), this.symbPixPaths[lastPixelIndex].PathPoints);
+                                        using (Pen resPen = new Pen(resFr)) this.bigSymGrp.Graphics.DrawLines(resPen, this.symbPixPaths[lastPixelIndex].PathPoints);
                                     if (this.sNums)
                                     {
                                         Color resNum = this.pixOnColor;
@@ -686,12 +696,16 @@ namespace ArduinoFontEditor
                                         Font nFont = new Font(@"lucida console", sFont, FontStyle.Regular);
                                         PointF nPoint = new PointF((float)this.symbPixPaths[lastPixelIndex].GetBounds().X + (float)this.symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - sFont * sTxt.ToCharArray().Length / 2, (float)this.symbPixPaths[lastPixelIndex].GetBounds().Y + (float)this.symbPixPaths[lastPixelIndex].GetBounds().Height / 2 - sFont / 2);
                                         this.bigSymGrp.Graphics.DrawString(sTxt, nFont, cFont, nPoint);
+                                        cFont.Dispose(); nFont.Dispose();
                                     }
                                     bigSymGrp.Render();
-                                    // Refreshes the work buffer from the glyph. An edit made
-                                    // through symbTestBits therefore reaches the buffer when the
-                                    // pointer leaves the cell.
-                                    BitsSymbolToArray();
+                                    // Refreshes the work buffer from the glyph, or the glyph from
+                                    // the work buffer when that is shown. An edit therefore reaches
+                                    // the other array when the pointer leaves the cell.
+                                    if (symBits == symbTestBits)
+                                        BitsSymbolToArray();
+                                    else
+                                        BitsArrayToSymbol();
                                 }
 
                                 //Color
@@ -766,9 +780,9 @@ namespace ArduinoFontEditor
 
                                 //Draw current
                                 if (sFill)
-                                    bigSymGrp.Graphics.FillPath(new SolidBrush(oCr), symbPixPaths[i]);
+                                    using (SolidBrush oBr = new SolidBrush(oCr)) bigSymGrp.Graphics.FillPath(oBr, symbPixPaths[i]);
                                 else
-                                    bigSymGrp.Graphics.DrawLines(new Pen(oCr), symbPixPaths[i].PathPoints);
+                                    using (Pen oPen = new Pen(oCr)) bigSymGrp.Graphics.DrawLines(oPen, symbPixPaths[i].PathPoints);
                                 if (sNums)
                                 {
                                     Color resNum = this.pixOnColor;
@@ -787,6 +801,7 @@ namespace ArduinoFontEditor
                                     Font nFont = new Font(@"lucida console", sFont, FontStyle.Regular);
                                     PointF nPoint = new PointF((float)this.symbPixPaths[i].GetBounds().X + (float)this.symbPixPaths[i].GetBounds().Width / 2 - sFont * sTxt.ToCharArray().Length / 2, (float)this.symbPixPaths[i].GetBounds().Y + (float)this.symbPixPaths[i].GetBounds().Height / 2 - sFont / 2);
                                     this.bigSymGrp.Graphics.DrawString(sTxt, nFont, cFont, nPoint);
+                                    cFont.Dispose(); nFont.Dispose();
                                 }
                                 bigSymGrp.Render();
                                 lastPixelIndex = i;
@@ -807,9 +822,9 @@ namespace ArduinoFontEditor
                 if (symBits[lastPixelIndex])
                     resFr = this.pixOnColor;
                 if (this.sFill)
-                    this.bigSymGrp.Graphics.FillPath(new SolidBrush(resFr), this.symbPixPaths[lastPixelIndex]);
+                    using (SolidBrush resBr = new SolidBrush(resFr)) this.bigSymGrp.Graphics.FillPath(resBr, this.symbPixPaths[lastPixelIndex]);
                 else
-                    this.bigSymGrp.Graphics.DrawLines(new Pen(resFr), this.symbPixPaths[lastPixelIndex].PathPoints);
+                    using (Pen resPen = new Pen(resFr)) this.bigSymGrp.Graphics.DrawLines(resPen, this.symbPixPaths[lastPixelIndex].PathPoints);
                 if (this.sNums)
                 {
                     Color resNum = this.pixOnColor;
@@ -828,8 +843,13 @@ namespace ArduinoFontEditor
                     Font nFont = new Font(@"lucida console", sFont, FontStyle.Regular);
                     PointF nPoint = new PointF((float)this.symbPixPaths[lastPixelIndex].GetBounds().X + (float)this.symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - sFont * sTxt.ToCharArray().Length / 2, (float)this.symbPixPaths[lastPixelIndex].GetBounds().Y + (float)this.symbPixPaths[lastPixelIndex].GetBounds().Height / 2 - sFont / 2);
                     this.bigSymGrp.Graphics.DrawString(sTxt, nFont, cFont, nPoint);
+                    cFont.Dispose(); nFont.Dispose();
                 }
                 bigSymGrp.Render();
+                if (symBits == symbTestBits)
+                    BitsSymbolToArray();
+                else
+                    BitsArrayToSymbol();
 
                 lastPixelIndex = -1;
                 curPixelIndex = -1;
@@ -1043,6 +1063,9 @@ namespace ArduinoFontEditor
         }
         private void CBX_ShowCopyArray_CheckedChanged(object sender, EventArgs e)
         {
+            // The highlighted cell belongs to the grid that is no longer shown.
+            lastPixelIndex = -1;
+            curPixelIndex = -1;
             RedrawScreen();
         }
         private void BTN_ToLeft_Click(object sender, EventArgs e)
@@ -1149,7 +1172,8 @@ namespace ArduinoFontEditor
         }
         private void BTN_ToLeft_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Space)
+            // A held key repeats KeyDown; the timer already repeats the move.
+            if (e.KeyCode == Keys.Space && !tmrRepeat.Enabled)
             {
                 MoveSymbol(0);
                 RedrawScreen();
@@ -1162,7 +1186,7 @@ namespace ArduinoFontEditor
         }
         private void BTN_ToRight_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Space)
+            if (e.KeyCode == Keys.Space && !tmrRepeat.Enabled)
             {
                 MoveSymbol(1);
                 RedrawScreen();
@@ -1173,7 +1197,7 @@ namespace ArduinoFontEditor
         }
         private void BTN_ToTop_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Space)
+            if (e.KeyCode == Keys.Space && !tmrRepeat.Enabled)
             {
                 MoveSymbol(2);
                 RedrawScreen();
@@ -1184,7 +1208,7 @@ namespace ArduinoFontEditor
         }
         private void BTN_ToBottom_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Space)
+            if (e.KeyCode == Keys.Space && !tmrRepeat.Enabled)
             {
                 MoveSymbol(3);
                 RedrawScreen();

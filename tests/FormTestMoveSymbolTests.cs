@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -46,6 +47,38 @@ namespace ArduinoFontEditor.Tests
                 Assert.Equal(glyph.Skip(16).Take(16), Glyph(f).Take(16));
                 Press(f, "BTN_ToBottom");
                 Assert.Equal(glyph, Glyph(f));
+            }
+        }
+
+        [Fact]
+        public void PaintedPixelSurvivesLeavingTheGlyphAndTheWorkBufferView()
+        {
+            using (FormTestMoveSymbol f = Ui.Shown<FormTestMoveSymbol>())
+            {
+                Ui.Find<NumericUpDown>(f, "numericUpDown1").Value = 2;
+
+                // A click, then the pointer straight out of the glyph and onto a move button.
+                Ui.Call(f, "OnMouseMove", Ui.AtCell(f, MouseButtons.None, 117));
+                Ui.Call(f, "OnMouseDown", Ui.AtCell(f, MouseButtons.Left, 117));
+                Ui.Call(f, "OnMouseUp", Ui.AtCell(f, MouseButtons.Left, 117));
+                Ui.Call(f, "OnMouseLeave", EventArgs.Empty);
+                Press(f, "BTN_ToLeft");
+                Assert.Equal(new[] { 116 }, Ui.OnBits(Glyph(f)));
+
+                // Painted in the work buffer's view, inside the glyph's window (row 6, column 12 is
+                // the glyph's row 2, column 4), then the pointer moves on to the next cell.
+                CheckBox copy = Ui.Find<CheckBox>(f, "CBX_ShowCopyArray");
+                copy.Checked = true;
+                Ui.Call(f, "OnMouseMove", Ui.AtCell(f, MouseButtons.Left, 204));
+                Ui.Call(f, "OnMouseMove", Ui.AtCell(f, MouseButtons.None, 205));
+                Assert.True(Ui.Get<bool[]>(f, "symbCopyMoveTest")[204]);
+                Assert.Equal(new[] { 36, 116 }, Ui.OnBits(Glyph(f)));
+
+                // The view switches back under a cell that the glyph view lacks.
+                Ui.Call(f, "OnMouseMove", Ui.AtCell(f, MouseButtons.None, 400));
+                copy.Checked = false;
+                Ui.Call(f, "OnMouseMove", Ui.AtCell(f, MouseButtons.None, 0));
+                Assert.Equal(new[] { 36, 116 }, Ui.OnBits(Glyph(f)));
             }
         }
 
