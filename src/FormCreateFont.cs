@@ -27,6 +27,7 @@ namespace ArduinoFontEditor {
         private BufferedGraphics bigSymGrp = null;
         private BufferedGraphics bigInfoGrp = null;
         private BufferedGraphicsContext frmContextGrp = null;
+        private Graphics frmGrp = null;
 
         private Rectangle bigSymFullRect = new Rectangle();
         private Rectangle bigSymAreaRect = new Rectangle();
@@ -126,8 +127,8 @@ namespace ArduinoFontEditor {
         /// -1 means no cell is under the mouse. The key handlers and the MouseDown handler only act
         /// when this is not -1.
         /// </summary>
-        private int curPixelIndex = new int();
-        private int lastPixelIndex = new int();
+        private int curPixelIndex = -1;
+        private int lastPixelIndex = -1;
         /// <summary>
         /// Top-left corner of the previously hovered cell. A Ctrl+drag compares against it to
         /// decide the shift direction.
@@ -225,6 +226,9 @@ namespace ArduinoFontEditor {
         /// Reallocates every array for the new size, so the bits of the previous glyph are dropped.
         /// </summary>
         void RecreateSymbol() {
+            // The hovered cell belongs to the old grid.
+            lastPixelIndex = -1;
+            curPixelIndex = -1;
             SymbDataPreInit();
             TestSymbolCreate();
             RedrawScreen();
@@ -297,16 +301,20 @@ namespace ArduinoFontEditor {
             frmContextGrp = BufferedGraphicsManager.Current;
             frmContextGrp.MaximumBuffer = new Size(this.Width, this.Height);
 
+            // The previous symbol buffer and form graphics are released first.
+            if (bigSymGrp != null) bigSymGrp.Dispose();
+            if (frmGrp != null) frmGrp.Dispose();
+            frmGrp = this.CreateGraphics();
 
             // Each call allocates from the form's graphics context; the clip set below restricts
             // drawing to the inner area, inside the frame.
-            bigSymGrp = frmContextGrp.Allocate(this.CreateGraphics(), new Rectangle(bigSymFullRect.Location, bigSymFullRect.Size));
+            bigSymGrp = frmContextGrp.Allocate(frmGrp, new Rectangle(bigSymFullRect.Location, bigSymFullRect.Size));
             bigSymGrp.Graphics.CompositingQuality = CompositingQuality.HighQuality;
             bigSymGrp.Graphics.CompositingMode = CompositingMode.SourceOver;
             bigSymGrp.Graphics.SmoothingMode = SmoothingMode.None;
 
 
-            bigInfoGrp = frmContextGrp.Allocate(this.CreateGraphics(), new Rectangle(BigInfoFullRect.Location, BigInfoFullRect.Size));
+            bigInfoGrp = frmContextGrp.Allocate(frmGrp, new Rectangle(BigInfoFullRect.Location, BigInfoFullRect.Size));
             bigInfoGrp.Graphics.CompositingQuality = CompositingQuality.HighQuality;
             bigInfoGrp.Graphics.CompositingMode = CompositingMode.SourceOver;
             bigInfoGrp.Graphics.SmoothingMode = SmoothingMode.None;
@@ -314,8 +322,8 @@ namespace ArduinoFontEditor {
 
             // The mouse handler tests the pointer against this same clip to decide whether it is
             // over the symbol area.
-            bigSymGrp.Graphics.Clip = new Region(bigSymAreaRect);
-            bigInfoGrp.Graphics.Clip = new Region(bigInfoRect);
+            bigSymGrp.Graphics.SetClip(bigSymAreaRect);
+            bigInfoGrp.Graphics.SetClip(bigInfoRect);
 
         }
 
@@ -378,7 +386,8 @@ namespace ArduinoFontEditor {
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
 
-            bigInfoGrp.Graphics.DrawString(infoText, bigInfoFont, new SolidBrush(bigInfoForeColor), bigInfoRect, sf);
+            using (SolidBrush br = new SolidBrush(bigInfoForeColor)) bigInfoGrp.Graphics.DrawString(infoText, bigInfoFont, br, bigInfoRect, sf);
+            sf.Dispose();
 
             bigInfoGrp.Render();
             // The info buffer is released after each render. This is why RedrawScreen must run
@@ -515,6 +524,7 @@ namespace ArduinoFontEditor {
                 int symPixelsCount = 0;
 
                 symbPixPaths = new GraphicsPath[symBits.Length];
+                if (symbPixPens != null) foreach (Pen p in symbPixPens) p.Dispose();
                 symbPixPens = new Pen[symBits.Length];
 
                 symbPixIndex = new int[symBits.Length];
@@ -550,9 +560,8 @@ namespace ArduinoFontEditor {
                         xxLenght++;
 
                         // After symbPixelsY cells, the layout starts a new column at the top. In
-                        // the copy view, the wrap still uses the glyph size, not the copy grid
-                        // size.
-                        if (xxLenght >= symbPixelsY) {
+                        // the copy view, the wrap uses the copy grid size.
+                        if (xxLenght >= (showCopy ? copyPixelsY : symbPixelsY)) {
                             xxLenght = 0;
 
                             Y = bigSymAreaRect.Y;
@@ -586,7 +595,7 @@ namespace ArduinoFontEditor {
                         symPixelsCount++;
                         xxLenght++;
 
-                        if (xxLenght >= symbPixelsX) {
+                        if (xxLenght >= (showCopy ? copyPixelsX : symbPixelsX)) {
                             xxLenght = 0;
                             X = bigSymAreaRect.X;
                             Y += bigPointSizeY + bigSymPixDist;
@@ -632,6 +641,8 @@ namespace ArduinoFontEditor {
             // branch is reached only if fill is false.
             if(fill) bigSymGrp.Graphics.FillPath(sBr, pPath);// Draw pixel
             else bigSymGrp.Graphics.DrawLines(p, pPath.PathPoints);
+            sBr.Dispose();
+            p.Dispose();
 
             if (nums) {
                 // Draw pixel numbers
@@ -659,6 +670,8 @@ namespace ArduinoFontEditor {
 
 
             bigSymGrp.Graphics.DrawString(ss, f, br, stringPointF);
+            br.Dispose();
+            f.Dispose();
             }
         }
 
@@ -731,8 +744,8 @@ namespace ArduinoFontEditor {
                                         // or off colour, then redraws its number.
                                         if (symBits[lastPixelIndex]) clr = pixOnColor;
 
-                                        if (sFill) bigSymGrp.Graphics.FillPath(new SolidBrush(clr), symbPixPaths[lastPixelIndex]);// Fill pixel
-                                        else bigSymGrp.Graphics.DrawLines(new Pen(clr), symbPixPaths[lastPixelIndex].PathPoints);
+                                        if (sFill) using (SolidBrush sBr = new SolidBrush(clr)) bigSymGrp.Graphics.FillPath(sBr, symbPixPaths[lastPixelIndex]);// Fill pixel
+                                        else using (Pen p = new Pen(clr)) bigSymGrp.Graphics.DrawLines(p, symbPixPaths[lastPixelIndex].PathPoints);
 
                                         if (sNums) {
                                             // Draw pixel numbers
@@ -756,6 +769,8 @@ namespace ArduinoFontEditor {
 
 
                                             bigSymGrp.Graphics.DrawString(ss, f, br, stringPointF);
+                                            br.Dispose();
+                                            f.Dispose();
                                         }
 
                                         bigSymGrp.Render();
@@ -824,8 +839,8 @@ namespace ArduinoFontEditor {
                                         }
                                     }
 
-                                    if (sFill) bigSymGrp.Graphics.FillPath(new SolidBrush(color), symbPixPaths[i]);// Fill pixel
-                                    else bigSymGrp.Graphics.DrawLines(new Pen(color), symbPixPaths[i].PathPoints);
+                                    if (sFill) using (SolidBrush sBr = new SolidBrush(color)) bigSymGrp.Graphics.FillPath(sBr, symbPixPaths[i]);// Fill pixel
+                                    else using (Pen p = new Pen(color)) bigSymGrp.Graphics.DrawLines(p, symbPixPaths[i].PathPoints);
 
                                     if (sNums) {
                                         // Draw pixel numbers and back color
@@ -848,6 +863,8 @@ namespace ArduinoFontEditor {
 
 
                                         bigSymGrp.Graphics.DrawString(ss, f, br, stringPointF);
+                                        br.Dispose();
+                                        f.Dispose();
                                     }
 
                                     bigSymGrp.Render();
@@ -875,8 +892,8 @@ namespace ArduinoFontEditor {
 
                 if (symBits[lastPixelIndex]) clr = pixOnColor;
 
-                if (sFill) bigSymGrp.Graphics.FillPath(new SolidBrush(clr), symbPixPaths[lastPixelIndex]);// Fill pixel
-                else bigSymGrp.Graphics.DrawLines(new Pen(clr), symbPixPaths[lastPixelIndex].PathPoints);
+                if (sFill) using (SolidBrush sBr = new SolidBrush(clr)) bigSymGrp.Graphics.FillPath(sBr, symbPixPaths[lastPixelIndex]);// Fill pixel
+                else using (Pen p = new Pen(clr)) bigSymGrp.Graphics.DrawLines(p, symbPixPaths[lastPixelIndex].PathPoints);
 
                 if (sNums) {
                     // Draw pixel numbers
@@ -901,10 +918,15 @@ namespace ArduinoFontEditor {
 
 
                     bigSymGrp.Graphics.DrawString(ss, f, br, stringPointF);
+                    br.Dispose();
+                    f.Dispose();
                 }
 
                 // Update screen
                 bigSymGrp.Render();
+
+                // Copy symbol pixels to bits array, as when the pointer enters another cell
+                BitsSymbolToArray();
 
 
 
@@ -1134,6 +1156,7 @@ namespace ArduinoFontEditor {
         }
 
         private void CBX_ShowCopyArray_CheckedChanged(object sender, EventArgs e) {
+            showCopy = ((CheckBox)sender).Checked;
             RedrawScreen();
         }
 

@@ -182,6 +182,9 @@ namespace ArduinoFontEditor.Tests
                 Ui.Call(f, "OnMouseDown", outside);
                 Ui.Call(f, "OnMouseUp", outside);
                 Assert.Equal(new[] { 3 }, Ui.OnBits(f.symBits));
+                // The copy array, which a Ctrl+drag shifts, has it too: the glyph's first line
+                // starts at 96 + 4 there.
+                Assert.Equal(new[] { 100 + 3 }, Ui.OnBits(Ui.Get<bool[]>(f, "symbCopyMoveTest")));
             }
         }
 
@@ -235,6 +238,12 @@ namespace ArduinoFontEditor.Tests
                 Assert.Equal(24, f.symbPixelsY);
                 Assert.Equal(48, f.symTotalBytes);
                 Assert.Equal("New font 16x24", Ui.Find<TextBox>(f, "TBX_FntName").Text);
+
+                // Pressed from the keyboard while the pointer rests on a cell that 8x12 lacks.
+                Ui.Call(f, "OnMouseMove", Ui.AtCell(f, MouseButtons.None, 300));
+                Ui.Find<Button>(f, "BTN_8X12").PerformClick();
+                Ui.Call(f, "OnMouseMove", Ui.AtCell(f, MouseButtons.None, 0));
+                Assert.Equal(96, f.symBits.Length);
             }
         }
 
