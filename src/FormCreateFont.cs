@@ -1114,7 +1114,7 @@ namespace ArduinoFontEditor {
             string ss = "";
         }
 
-        private void FormTestMoveSymbol_MouseMove(object sender, MouseEventArgs e) {
+        private void FormCreateFont_MouseMove(object sender, MouseEventArgs e) {
             MouseHoverPixelsWork(e);
         }
 
@@ -1126,7 +1126,7 @@ namespace ArduinoFontEditor {
             RedrawScreen();
         }
 
-        private void FormTestMoveSymbol_Shown(object sender, EventArgs e) {
+        private void FormCreateFont_Shown(object sender, EventArgs e) {
             
             // Validation before the first redraw commits any pending spinner text, so the sizes in
             // use match what the controls show.
@@ -1144,13 +1144,13 @@ namespace ArduinoFontEditor {
         }
 
 
-        private void FormTestMoveSymbol_Resize(object sender, EventArgs e) {
+        private void FormCreateFont_Resize(object sender, EventArgs e) {
         }
 
         /// <summary>
         /// Every paint reallocates the buffers and redraws the whole symbol and info strip.
         /// </summary>
-        private void FormTestMoveSymbol_Paint(object sender, PaintEventArgs e) {
+        private void FormCreateFont_Paint(object sender, PaintEventArgs e) {
             RedrawScreen();
 
         }
@@ -1173,12 +1173,12 @@ namespace ArduinoFontEditor {
 
         }
 
-        private void FormTestMoveSymbol_MouseLeave(object sender, EventArgs e) {
+        private void FormCreateFont_MouseLeave(object sender, EventArgs e) {
             // A move at (0,0) falls outside the clip, so the last highlighted cell is restored.
             MouseHoverPixelsWork(new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0));
         }
 
-        private void FormTestMoveSymbol_MouseDown(object sender, MouseEventArgs e) {
+        private void FormCreateFont_MouseDown(object sender, MouseEventArgs e) {
 
             Keys keyState = ModifierKeys;
 
@@ -1245,7 +1245,7 @@ namespace ArduinoFontEditor {
             }
         }
 
-        private void FormTestMoveSymbol_MouseUp(object sender, MouseEventArgs e) {
+        private void FormCreateFont_MouseUp(object sender, MouseEventArgs e) {
             // Lets the next press edit a pixel again.
             changed = false;
         }
@@ -1327,7 +1327,7 @@ namespace ArduinoFontEditor {
         }
 
 
-        private void FormTestMoveSymbol_KeyDown(object sender, KeyEventArgs e) {
+        private void FormCreateFont_KeyDown(object sender, KeyEventArgs e) {
             // KeyPreview is on, so these fire even when a child control has focus; only Ctrl and
             // Shift are handled.
             if (e.Control || e.Shift) {
@@ -1336,7 +1336,7 @@ namespace ArduinoFontEditor {
             }
         }
 
-        private void FormTestMoveSymbol_KeyUp(object sender, KeyEventArgs e) {
+        private void FormCreateFont_KeyUp(object sender, KeyEventArgs e) {
             if (e.KeyData == Keys.ControlKey || e.KeyData == Keys.ShiftKey) {
                 KeyEventUpAllControls(e);
                 e.Handled = true;
