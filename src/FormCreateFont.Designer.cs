@@ -26,14 +26,14 @@ namespace ArduinoFontEditor {
         /// the contents of this method with the code editor.
         /// </summary>
         private void InitializeComponent() {
-            this.button18 = new System.Windows.Forms.Button();
+            this.BTN_ImportCustom = new System.Windows.Forms.Button();
             this.BTN_OK = new System.Windows.Forms.Button();
             this.BTN_Cancel = new System.Windows.Forms.Button();
             this.LBL_Lenght = new System.Windows.Forms.Label();
             this.NMR_Lenght = new System.Windows.Forms.NumericUpDown();
             this.LBL_Start = new System.Windows.Forms.Label();
             this.NMR_Start = new System.Windows.Forms.NumericUpDown();
-            this.button13 = new System.Windows.Forms.Button();
+            this.BTN_Invert = new System.Windows.Forms.Button();
             this.BTN_Chess = new System.Windows.Forms.Button();
             this.BTN_Clear = new System.Windows.Forms.Button();
             this.BTN_Fill = new System.Windows.Forms.Button();
@@ -50,12 +50,12 @@ namespace ArduinoFontEditor {
             this.button2 = new System.Windows.Forms.Button();
             this.CBX_Nums = new System.Windows.Forms.CheckBox();
             this.NMR_Prop = new System.Windows.Forms.NumericUpDown();
-            this.button1 = new System.Windows.Forms.Button();
+            this.BTN_Info = new System.Windows.Forms.Button();
             this.LBL_Mode = new System.Windows.Forms.Label();
             this.NMR_Mode = new System.Windows.Forms.NumericUpDown();
             this.TBX_FntName = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
+            this.LBL_FntName = new System.Windows.Forms.Label();
+            this.LBL_FntDescr = new System.Windows.Forms.Label();
             this.TBX_FntDescr = new System.Windows.Forms.TextBox();
             ((System.ComponentModel.ISupportInitialize)(this.NMR_Lenght)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.NMR_Start)).BeginInit();
@@ -66,16 +66,16 @@ namespace ArduinoFontEditor {
             ((System.ComponentModel.ISupportInitialize)(this.NMR_Mode)).BeginInit();
             this.SuspendLayout();
             // 
-            // button18
+            // BTN_ImportCustom
             // 
-            this.button18.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top));
-            this.button18.Location = new System.Drawing.Point(385, 51);
-            this.button18.Name = "button18";
-            this.button18.Size = new System.Drawing.Size(121, 23);
-            this.button18.TabIndex = 28;
-            this.button18.Text = "Import custom";
-            this.button18.UseVisualStyleBackColor = true;
-            this.button18.Click += new System.EventHandler(this.button18_Click);
+            this.BTN_ImportCustom.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top));
+            this.BTN_ImportCustom.Location = new System.Drawing.Point(385, 51);
+            this.BTN_ImportCustom.Name = "BTN_ImportCustom";
+            this.BTN_ImportCustom.Size = new System.Drawing.Size(121, 23);
+            this.BTN_ImportCustom.TabIndex = 28;
+            this.BTN_ImportCustom.Text = "Import custom";
+            this.BTN_ImportCustom.UseVisualStyleBackColor = true;
+            this.BTN_ImportCustom.Click += new System.EventHandler(this.BTN_ImportCustom_Click);
             // 
             // BTN_OK
             // 
@@ -157,16 +157,16 @@ namespace ArduinoFontEditor {
             this.NMR_Start.Size = new System.Drawing.Size(45, 20);
             this.NMR_Start.TabIndex = 21;
             // 
-            // button13
+            // BTN_Invert
             // 
-            this.button13.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top));
-            this.button13.Location = new System.Drawing.Point(238, 51);
-            this.button13.Name = "button13";
-            this.button13.Size = new System.Drawing.Size(53, 23);
-            this.button13.TabIndex = 20;
-            this.button13.Text = "Invert";
-            this.button13.UseVisualStyleBackColor = true;
-            this.button13.Click += new System.EventHandler(this.button13_Click);
+            this.BTN_Invert.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top));
+            this.BTN_Invert.Location = new System.Drawing.Point(238, 51);
+            this.BTN_Invert.Name = "BTN_Invert";
+            this.BTN_Invert.Size = new System.Drawing.Size(53, 23);
+            this.BTN_Invert.TabIndex = 20;
+            this.BTN_Invert.Text = "Invert";
+            this.BTN_Invert.UseVisualStyleBackColor = true;
+            this.BTN_Invert.Click += new System.EventHandler(this.BTN_Invert_Click);
             // 
             // BTN_Chess
             // 
@@ -328,24 +328,24 @@ namespace ArduinoFontEditor {
             // 
             this.panel1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.panel1.Controls.Add(this.label2);
+            this.panel1.Controls.Add(this.LBL_FntDescr);
             this.panel1.Controls.Add(this.TBX_FntDescr);
-            this.panel1.Controls.Add(this.label1);
+            this.panel1.Controls.Add(this.LBL_FntName);
             this.panel1.Controls.Add(this.TBX_FntName);
             this.panel1.Controls.Add(this.button2);
             this.panel1.Controls.Add(this.CBX_Nums);
             this.panel1.Controls.Add(this.NMR_Prop);
-            this.panel1.Controls.Add(this.button1);
+            this.panel1.Controls.Add(this.BTN_Info);
             this.panel1.Controls.Add(this.LBL_Mode);
             this.panel1.Controls.Add(this.NMR_Mode);
-            this.panel1.Controls.Add(this.button18);
+            this.panel1.Controls.Add(this.BTN_ImportCustom);
             this.panel1.Controls.Add(this.BTN_OK);
             this.panel1.Controls.Add(this.BTN_Cancel);
             this.panel1.Controls.Add(this.LBL_Lenght);
             this.panel1.Controls.Add(this.NMR_Lenght);
             this.panel1.Controls.Add(this.LBL_Start);
             this.panel1.Controls.Add(this.NMR_Start);
-            this.panel1.Controls.Add(this.button13);
+            this.panel1.Controls.Add(this.BTN_Invert);
             this.panel1.Controls.Add(this.BTN_Chess);
             this.panel1.Controls.Add(this.BTN_Clear);
             this.panel1.Controls.Add(this.BTN_Fill);
@@ -416,16 +416,16 @@ namespace ArduinoFontEditor {
             65536});
             this.NMR_Prop.ValueChanged += new System.EventHandler(this.NMR_Prop_ValueChanged);
             // 
-            // button1
+            // BTN_Info
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top));
-            this.button1.Location = new System.Drawing.Point(385, 78);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(53, 23);
-            this.button1.TabIndex = 32;
-            this.button1.Text = "button1";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.BTN_Info.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top));
+            this.BTN_Info.Location = new System.Drawing.Point(385, 78);
+            this.BTN_Info.Name = "BTN_Info";
+            this.BTN_Info.Size = new System.Drawing.Size(53, 23);
+            this.BTN_Info.TabIndex = 32;
+            this.BTN_Info.Text = "button1";
+            this.BTN_Info.UseVisualStyleBackColor = true;
+            this.BTN_Info.Click += new System.EventHandler(this.BTN_Info_Click);
             // 
             // LBL_Mode
             // 
@@ -464,25 +464,25 @@ namespace ArduinoFontEditor {
             this.TBX_FntName.Size = new System.Drawing.Size(100, 20);
             this.TBX_FntName.TabIndex = 36;
             // 
-            // label1
+            // LBL_FntName
             // 
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top));
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(5, 6);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(35, 13);
-            this.label1.TabIndex = 37;
-            this.label1.Text = "Name";
+            this.LBL_FntName.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top));
+            this.LBL_FntName.AutoSize = true;
+            this.LBL_FntName.Location = new System.Drawing.Point(5, 6);
+            this.LBL_FntName.Name = "LBL_FntName";
+            this.LBL_FntName.Size = new System.Drawing.Size(35, 13);
+            this.LBL_FntName.TabIndex = 37;
+            this.LBL_FntName.Text = "Name";
             // 
-            // label2
+            // LBL_FntDescr
             // 
-            this.label2.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top));
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(151, 6);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(35, 13);
-            this.label2.TabIndex = 39;
-            this.label2.Text = "Descr";
+            this.LBL_FntDescr.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top));
+            this.LBL_FntDescr.AutoSize = true;
+            this.LBL_FntDescr.Location = new System.Drawing.Point(151, 6);
+            this.LBL_FntDescr.Name = "LBL_FntDescr";
+            this.LBL_FntDescr.Size = new System.Drawing.Size(35, 13);
+            this.LBL_FntDescr.TabIndex = 39;
+            this.LBL_FntDescr.Text = "Descr";
             // 
             // TBX_FntDescr
             // 
@@ -527,14 +527,14 @@ namespace ArduinoFontEditor {
         }
 
         #endregion
-        private System.Windows.Forms.Button button18;
+        private System.Windows.Forms.Button BTN_ImportCustom;
         private System.Windows.Forms.Button BTN_OK;
         private System.Windows.Forms.Button BTN_Cancel;
         private System.Windows.Forms.Label LBL_Lenght;
         private System.Windows.Forms.NumericUpDown NMR_Lenght;
         private System.Windows.Forms.Label LBL_Start;
         private System.Windows.Forms.NumericUpDown NMR_Start;
-        private System.Windows.Forms.Button button13;
+        private System.Windows.Forms.Button BTN_Invert;
         private System.Windows.Forms.Button BTN_Chess;
         private System.Windows.Forms.Button BTN_Clear;
         private System.Windows.Forms.Button BTN_Fill;
@@ -550,13 +550,13 @@ namespace ArduinoFontEditor {
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Label LBL_Mode;
         private System.Windows.Forms.NumericUpDown NMR_Mode;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button BTN_Info;
         private System.Windows.Forms.NumericUpDown NMR_Prop;
         private System.Windows.Forms.CheckBox CBX_Nums;
         private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label LBL_FntDescr;
         private System.Windows.Forms.TextBox TBX_FntDescr;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label LBL_FntName;
         private System.Windows.Forms.TextBox TBX_FntName;
     }
 }

@@ -1250,7 +1250,7 @@ namespace ArduinoFontEditor {
             changed = false;
         }
 
-        private void numericUpDown1_ValueChanged(object sender, EventArgs e) {
+        private void NMR_TestSymbol_ValueChanged(object sender, EventArgs e) {
         }
 
         private void BTN_ToLeft_KeyDown(object sender, KeyEventArgs e) {
@@ -1462,11 +1462,11 @@ namespace ArduinoFontEditor {
             RedrawScreen();
         }
 
-        private void button1_Click(object sender, EventArgs e) {
+        private void BTN_Info_Click(object sender, EventArgs e) {
             MessageBox.Show("X:" + symbPixelsX.ToString() + ", Y:" + symbPixelsY.ToString() + ", sMode:" + sMode.ToString()+", fSize:"+this.ClientRectangle.Size.ToString()+", sSize:"+bigSymAreaRect.Size.ToString()+", aLenght:" + symBits.Length.ToString()+", bLine:"+symBitsToLine.ToString());
         }
 
-        private void button13_Click(object sender, EventArgs e) {
+        private void BTN_Invert_Click(object sender, EventArgs e) {
             for (int i = 0; i < symBits.Length; i++) symBits[i] = !symBits[i];
 
             BitsSymbolToArray();
@@ -1491,7 +1491,7 @@ namespace ArduinoFontEditor {
             RedrawScreen();
         }
 
-        private void button18_Click(object sender, EventArgs e) {
+        private void BTN_ImportCustom_Click(object sender, EventArgs e) {
             FormImportSymbolData f = new FormImportSymbolData();
             if(DialogResult.OK == f.ShowDialog()) {
                 // As many bytes as both hold; the rest of the glyph becomes zero.

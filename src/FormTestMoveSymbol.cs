@@ -1156,11 +1156,11 @@ namespace ArduinoFontEditor
             // Ends the press, so the next MouseDown may paint again.
             changed = false;
         }
-        private void numericUpDown1_ValueChanged(object sender, EventArgs e)
+        private void NMR_TestSymbol_ValueChanged(object sender, EventArgs e)
         {
             // The designer limits the range to 0 to 3, which matches the cases in
             // TestSymbolCreate.
-            this.sIndex = (int)this.numericUpDown1.Value;
+            this.sIndex = (int)this.NMR_TestSymbol.Value;
 
             TestSymbolCreate();
 
@@ -1302,7 +1302,7 @@ namespace ArduinoFontEditor
         private System.Windows.Forms.CheckBox CBX_ShowCopyArray;
         private System.Windows.Forms.Button BTN_ToSymbol;
         private System.Windows.Forms.Button BTN_ToArray;
-        private System.Windows.Forms.NumericUpDown numericUpDown1;
+        private System.Windows.Forms.NumericUpDown NMR_TestSymbol;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -1323,7 +1323,7 @@ namespace ArduinoFontEditor
         private void InitializeComponent()
         {
             this.panel1 = new System.Windows.Forms.Panel();
-            this.numericUpDown1 = new System.Windows.Forms.NumericUpDown();
+            this.NMR_TestSymbol = new System.Windows.Forms.NumericUpDown();
             this.BTN_ToSymbol = new System.Windows.Forms.Button();
             this.BTN_ToArray = new System.Windows.Forms.Button();
             this.CBX_ShowCopyArray = new System.Windows.Forms.CheckBox();
@@ -1334,14 +1334,14 @@ namespace ArduinoFontEditor
             this.BTN_ToLeft = new System.Windows.Forms.Button();
             this.BTN_Close = new System.Windows.Forms.Button();
             this.panel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NMR_TestSymbol)).BeginInit();
             this.SuspendLayout();
             // 
             // panel1
             // 
             this.panel1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.panel1.Controls.Add(this.numericUpDown1);
+            this.panel1.Controls.Add(this.NMR_TestSymbol);
             this.panel1.Controls.Add(this.BTN_ToSymbol);
             this.panel1.Controls.Add(this.BTN_ToArray);
             this.panel1.Controls.Add(this.CBX_ShowCopyArray);
@@ -1356,18 +1356,18 @@ namespace ArduinoFontEditor
             this.panel1.Size = new System.Drawing.Size(786, 40);
             this.panel1.TabIndex = 0;
             // 
-            // numericUpDown1
+            // NMR_TestSymbol
             // 
-            this.numericUpDown1.Location = new System.Drawing.Point(175, 8);
-            this.numericUpDown1.Maximum = new decimal(new int[] {
+            this.NMR_TestSymbol.Location = new System.Drawing.Point(175, 8);
+            this.NMR_TestSymbol.Maximum = new decimal(new int[] {
             3,
             0,
             0,
             0});
-            this.numericUpDown1.Name = "numericUpDown1";
-            this.numericUpDown1.Size = new System.Drawing.Size(37, 20);
-            this.numericUpDown1.TabIndex = 6;
-            this.numericUpDown1.ValueChanged += new System.EventHandler(this.numericUpDown1_ValueChanged);
+            this.NMR_TestSymbol.Name = "NMR_TestSymbol";
+            this.NMR_TestSymbol.Size = new System.Drawing.Size(37, 20);
+            this.NMR_TestSymbol.TabIndex = 6;
+            this.NMR_TestSymbol.ValueChanged += new System.EventHandler(this.NMR_TestSymbol_ValueChanged);
             // 
             // BTN_ToSymbol
             // 
@@ -1508,7 +1508,7 @@ namespace ArduinoFontEditor
             this.Resize += new System.EventHandler(this.FormTestMoveSymbol_Resize);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.NMR_TestSymbol)).EndInit();
             this.ResumeLayout(false);
 
         }

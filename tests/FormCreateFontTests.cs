@@ -15,7 +15,7 @@ namespace ArduinoFontEditor.Tests
                 Ui.Find<TextBox>(d, "TBX_Bytes").Text = text;
                 Ui.Find<Button>(d, "BTN_OK").PerformClick();
             });
-            Ui.Find<Button>(f, "button18").PerformClick();
+            Ui.Find<Button>(f, "BTN_ImportCustom").PerformClick();
             Ui.Rethrow();
         }
 
@@ -85,7 +85,7 @@ namespace ArduinoFontEditor.Tests
                 Ui.Find<Button>(f, "BTN_Fill").PerformClick();
                 Assert.All(f.symBits, b => Assert.True(b));
 
-                Ui.Find<Button>(f, "button13").PerformClick();
+                Ui.Find<Button>(f, "BTN_Invert").PerformClick();
                 Assert.All(f.symBits, b => Assert.False(b));
 
                 Ui.Find<Button>(f, "BTN_Chess").PerformClick();
@@ -93,7 +93,7 @@ namespace ArduinoFontEditor.Tests
                 Assert.Equal(new[] { false, true, false, true, false, true, false, true }, f.symBits.Skip(8).Take(8));
                 Assert.Equal(48, Ui.OnBits(f.symBits).Length);
 
-                Ui.Find<Button>(f, "button13").PerformClick();
+                Ui.Find<Button>(f, "BTN_Invert").PerformClick();
                 Assert.False(f.symBits[0]);
                 Assert.True(f.symBits[8]);
 
@@ -219,7 +219,7 @@ namespace ArduinoFontEditor.Tests
                     }
                     Ui.Find<Button>(d, "BTN_Cancel").PerformClick();
                 });
-                Ui.Find<Button>(f, "button18").PerformClick();
+                Ui.Find<Button>(f, "BTN_ImportCustom").PerformClick();
                 Ui.Rethrow();
 
                 Assert.Equal("0x1G;300;", selected);

@@ -35,7 +35,7 @@ namespace ArduinoFontEditor.Tests
         {
             using (FormTestMoveSymbol f = Ui.Shown<FormTestMoveSymbol>())
             {
-                Ui.Find<NumericUpDown>(f, "numericUpDown1").Value = 1;
+                Ui.Find<NumericUpDown>(f, "NMR_TestSymbol").Value = 1;
                 bool[] glyph = Glyph(f);
 
                 Press(f, "BTN_ToLeft");
@@ -55,7 +55,7 @@ namespace ArduinoFontEditor.Tests
         {
             using (FormTestMoveSymbol f = Ui.Shown<FormTestMoveSymbol>())
             {
-                Ui.Find<NumericUpDown>(f, "numericUpDown1").Value = 2;
+                Ui.Find<NumericUpDown>(f, "NMR_TestSymbol").Value = 2;
 
                 // A click, then the pointer straight out of the glyph and onto a move button.
                 Ui.Call(f, "OnMouseMove", Ui.AtCell(f, MouseButtons.None, 117));
@@ -87,7 +87,7 @@ namespace ArduinoFontEditor.Tests
         {
             using (FormTestMoveSymbol f = Ui.Shown<FormTestMoveSymbol>())
             {
-                NumericUpDown pattern = Ui.Find<NumericUpDown>(f, "numericUpDown1");
+                NumericUpDown pattern = Ui.Find<NumericUpDown>(f, "NMR_TestSymbol");
 
                 pattern.Value = 1;
                 Assert.Equal(Bits(new byte[] { 0, 0, 53, 84, 32, 0, 46, 252, 63, 116, 0, 4, 42, 172, 0, 0 }), Glyph(f));
