@@ -502,7 +502,7 @@ namespace ArduinoFontEditor {
 
         private void DrawBigSmpSymbol() {
 
-            int xxLenght = 0;
+            int cellsInLine = 0;
             // Draw symbols
             if (!showCopy) {
                 // symBits aliases the live array rather than copying it, so edits made through it
@@ -557,12 +557,12 @@ namespace ArduinoFontEditor {
                         symbPixIndex[symPixelsCount] = symPixelsCount;
 
                         symPixelsCount++;
-                        xxLenght++;
+                        cellsInLine++;
 
                         // After symbPixelsY cells, the layout starts a new column at the top. In
                         // the copy view, the wrap uses the copy grid size.
-                        if (xxLenght >= (showCopy ? copyPixelsY : symbPixelsY)) {
-                            xxLenght = 0;
+                        if (cellsInLine >= (showCopy ? copyPixelsY : symbPixelsY)) {
+                            cellsInLine = 0;
 
                             Y = bigSymAreaRect.Y;
                             X += bigPointSizeX + bigSymPixDist;
@@ -593,10 +593,10 @@ namespace ArduinoFontEditor {
                         symbPixIndex[symPixelsCount] = symPixelsCount;
 
                         symPixelsCount++;
-                        xxLenght++;
+                        cellsInLine++;
 
-                        if (xxLenght >= (showCopy ? copyPixelsX : symbPixelsX)) {
-                            xxLenght = 0;
+                        if (cellsInLine >= (showCopy ? copyPixelsX : symbPixelsX)) {
+                            cellsInLine = 0;
                             X = bigSymAreaRect.X;
                             Y += bigPointSizeY + bigSymPixDist;
                         }
@@ -609,7 +609,7 @@ namespace ArduinoFontEditor {
 
 
 
-                bool numsOnOff = true;
+                bool fill = true;
                 bool numsFirstOn = false;
 
 
@@ -617,14 +617,14 @@ namespace ArduinoFontEditor {
             for (int i = 0; i < symbPixIndex.Length; i++) {
                 if (!symBits[i]) {
 
-                    DrawPoint(symbPixPaths[i], pixOffColor, symbPixIndex[i], numsOnOff, true, sNums);
+                    DrawPoint(symbPixPaths[i], pixOffColor, symbPixIndex[i], fill, true, sNums);
                 }
             }
 
             for (int i = 0; i < symbPixPaths.Length; i++) {
                 if (symBits[i]) {
 
-                    DrawPoint(symbPixPaths[i], pixOnColor, symbPixIndex[i], numsOnOff, true, sNums);
+                    DrawPoint(symbPixPaths[i], pixOnColor, symbPixIndex[i], fill, true, sNums);
                 }
             }
 
@@ -656,20 +656,20 @@ namespace ArduinoFontEditor {
                 else if (back) clr = drawColor;
 
 
-                string ss = string.Format("{0:0}", pixIndex);
+                string sTxt = string.Format("{0:0}", pixIndex);
                 // The font size is a third of the cell width. The text is centred by estimating
                 // each digit as one font-size wide.
-                float fff = pPath.GetBounds().Width / 3;
+                float fSize = pPath.GetBounds().Width / 3;
                 Brush br = new SolidBrush(clr);
-                Font f = new Font("lucida console", fff, FontStyle.Regular);
+                Font f = new Font("lucida console", fSize, FontStyle.Regular);
 
 
                 PointF stringPointF = new PointF(
-                    pPath.GetBounds().X + pPath.GetBounds().Width / 2 - (fff * ss.ToCharArray().Length) / 2,
-                    pPath.GetBounds().Y + pPath.GetBounds().Height / 2 - fff / 2);
+                    pPath.GetBounds().X + pPath.GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                    pPath.GetBounds().Y + pPath.GetBounds().Height / 2 - fSize / 2);
 
 
-            bigSymGrp.Graphics.DrawString(ss, f, br, stringPointF);
+            bigSymGrp.Graphics.DrawString(sTxt, f, br, stringPointF);
             br.Dispose();
             f.Dispose();
             }
@@ -682,11 +682,11 @@ namespace ArduinoFontEditor {
         /// </summary>
         private void BitsSymbolToArray() {
             // Bytes to copyCymb bits
-            int ss = symCopyfirstLineShift;
+            int toCopy = symCopyfirstLineShift;
 
             for (int i = 0; i < symTotalBits; i += symBitsToLine) {
-                Array.Copy(symbTestBits, i, symbCopyMoveTest, ss, symBitsToLine);
-                ss += symCopylineShift;
+                Array.Copy(symbTestBits, i, symbCopyMoveTest, toCopy, symBitsToLine);
+                toCopy += symCopylineShift;
             }
 
         }
@@ -698,11 +698,11 @@ namespace ArduinoFontEditor {
         private void BitsArrayToSymbol() {
             // copy bits to bytes
 
-            int ss = symCopyfirstLineShift;
+            int toCopy = symCopyfirstLineShift;
 
             for (int i = 0; i < symTotalBits; i += symBitsToLine) {
-                Array.Copy(symbCopyMoveTest, ss, symbTestBits, i, symBitsToLine);
-                ss += symCopylineShift;
+                Array.Copy(symbCopyMoveTest, toCopy, symbTestBits, i, symBitsToLine);
+                toCopy += symCopylineShift;
             }
 
         }
@@ -755,20 +755,20 @@ namespace ArduinoFontEditor {
                                             }
                                             else if (sBack) if (!symBits[lastPixelIndex]) clr = pixOffColor;
 
-                                            float fff = symbPixPaths[lastPixelIndex].GetBounds().Width / 3;
+                                            float fSize = symbPixPaths[lastPixelIndex].GetBounds().Width / 3;
                                             Brush br = new SolidBrush(clr);
 
-                                            string ss = string.Format("{0:0}", lastPixelIndex);
+                                            string sTxt = string.Format("{0:0}", lastPixelIndex);
                                             
-                                            Font f = new Font("lucida console", fff, FontStyle.Regular);
+                                            Font f = new Font("lucida console", fSize, FontStyle.Regular);
 
 
                                             PointF stringPointF = new PointF(
-                                                symbPixPaths[lastPixelIndex].GetBounds().X + symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - (fff * ss.ToCharArray().Length) / 2,
-                                                symbPixPaths[lastPixelIndex].GetBounds().Y + symbPixPaths[lastPixelIndex].GetBounds().Height / 2 - fff / 2);
+                                                symbPixPaths[lastPixelIndex].GetBounds().X + symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                                                symbPixPaths[lastPixelIndex].GetBounds().Y + symbPixPaths[lastPixelIndex].GetBounds().Height / 2 - fSize / 2);
 
 
-                                            bigSymGrp.Graphics.DrawString(ss, f, br, stringPointF);
+                                            bigSymGrp.Graphics.DrawString(sTxt, f, br, stringPointF);
                                             br.Dispose();
                                             f.Dispose();
                                         }
@@ -851,18 +851,18 @@ namespace ArduinoFontEditor {
                                         }
                                         else clr = color;
 
-                                        float fff = symbPixPaths[i].GetBounds().Width / 3;
+                                        float fSize = symbPixPaths[i].GetBounds().Width / 3;
                                         Brush br = new SolidBrush(clr);
-                                        string ss = string.Format("{0:0}", i);
-                                        Font f = new Font("lucida console", fff, FontStyle.Regular);
+                                        string sTxt = string.Format("{0:0}", i);
+                                        Font f = new Font("lucida console", fSize, FontStyle.Regular);
 
 
                                         PointF stringPointF = new PointF(
-                                            symbPixPaths[i].GetBounds().X + symbPixPaths[i].GetBounds().Width / 2 - (fff * ss.ToCharArray().Length) / 2,
-                                            symbPixPaths[i].GetBounds().Y + symbPixPaths[i].GetBounds().Height / 2 - fff / 2);
+                                            symbPixPaths[i].GetBounds().X + symbPixPaths[i].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                                            symbPixPaths[i].GetBounds().Y + symbPixPaths[i].GetBounds().Height / 2 - fSize / 2);
 
 
-                                        bigSymGrp.Graphics.DrawString(ss, f, br, stringPointF);
+                                        bigSymGrp.Graphics.DrawString(sTxt, f, br, stringPointF);
                                         br.Dispose();
                                         f.Dispose();
                                     }
@@ -904,20 +904,20 @@ namespace ArduinoFontEditor {
                         }
                         else if (sBack) if (!symBits[lastPixelIndex]) clrr = pixOffColor;
 
-                    float fff = symbPixPaths[lastPixelIndex].GetBounds().Width / 3;
+                    float fSize = symbPixPaths[lastPixelIndex].GetBounds().Width / 3;
                     Brush br = new SolidBrush(clrr);
 
-                    string ss = string.Format("{0:0}", lastPixelIndex);
+                    string sTxt = string.Format("{0:0}", lastPixelIndex);
 
-                    Font f = new Font("lucida console", fff, FontStyle.Regular);
+                    Font f = new Font("lucida console", fSize, FontStyle.Regular);
 
 
                     PointF stringPointF = new PointF(
-                        symbPixPaths[lastPixelIndex].GetBounds().X + symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - (fff * ss.ToCharArray().Length) / 2,
-                        symbPixPaths[lastPixelIndex].GetBounds().Y + symbPixPaths[lastPixelIndex].GetBounds().Height / 2 - fff / 2);
+                        symbPixPaths[lastPixelIndex].GetBounds().X + symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                        symbPixPaths[lastPixelIndex].GetBounds().Y + symbPixPaths[lastPixelIndex].GetBounds().Height / 2 - fSize / 2);
 
 
-                    bigSymGrp.Graphics.DrawString(ss, f, br, stringPointF);
+                    bigSymGrp.Graphics.DrawString(sTxt, f, br, stringPointF);
                     br.Dispose();
                     f.Dispose();
                 }
@@ -950,42 +950,42 @@ namespace ArduinoFontEditor {
                 case 0:
                     // Moves the first bit to the end, so every bit moves one index lower; a bit at
                     // the start of a line wraps into the previous line.
-                    List<bool> ll = symbCopyMoveTest.ToList();
-                    ll.Add(symbCopyMoveTest[0]);
-                    ll.RemoveAt(0);
+                    List<bool> oneLeft = symbCopyMoveTest.ToList();
+                    oneLeft.Add(symbCopyMoveTest[0]);
+                    oneLeft.RemoveAt(0);
 
-                    symbCopyMoveTest = ll.ToArray();
+                    symbCopyMoveTest = oneLeft.ToArray();
 
                     BitsArrayToSymbol();
                     break;
                 case 1:
-                    List<bool> lll = symbCopyMoveTest.ToList();
-                    lll.Insert(0, symbCopyMoveTest[symbCopyMoveTest.Length - 1]);
+                    List<bool> oneRight = symbCopyMoveTest.ToList();
+                    oneRight.Insert(0, symbCopyMoveTest[symbCopyMoveTest.Length - 1]);
                     // After the insert, the list is one longer than the array, so this index
                     // removes the old last bit.
-                    lll.RemoveAt(symbCopyMoveTest.Length);
+                    oneRight.RemoveAt(symbCopyMoveTest.Length);
 
-                    symbCopyMoveTest = lll.ToArray();
+                    symbCopyMoveTest = oneRight.ToArray();
 
                     BitsArrayToSymbol();
                     break;
                 case 2:
-                    List<bool> llll = symbCopyMoveTest.ToList();
+                    List<bool> oneUp = symbCopyMoveTest.ToList();
                     // One copy line is moved from the front to the back, which moves the image up
                     // one row and wraps the top row to the bottom.
-                    llll.AddRange(llll.GetRange(0, symCopylineShift));
-                    llll.RemoveRange(0, symCopylineShift);
+                    oneUp.AddRange(oneUp.GetRange(0, symCopylineShift));
+                    oneUp.RemoveRange(0, symCopylineShift);
 
-                    symbCopyMoveTest = llll.ToArray();
+                    symbCopyMoveTest = oneUp.ToArray();
 
                     BitsArrayToSymbol();
                     break;
                 case 3:
-                    List<bool> lllll = symbCopyMoveTest.ToList();
-                    lllll.InsertRange(0, lllll.GetRange(lllll.Count - symCopylineShift, symCopylineShift));
-                    lllll.RemoveRange(lllll.Count - symCopylineShift, symCopylineShift);
+                    List<bool> oneDown = symbCopyMoveTest.ToList();
+                    oneDown.InsertRange(0, oneDown.GetRange(oneDown.Count - symCopylineShift, symCopylineShift));
+                    oneDown.RemoveRange(oneDown.Count - symCopylineShift, symCopylineShift);
 
-                    symbCopyMoveTest = lllll.ToArray();
+                    symbCopyMoveTest = oneDown.ToArray();
 
                     BitsArrayToSymbol();
                     break;
@@ -1015,18 +1015,18 @@ namespace ArduinoFontEditor {
                         }
                         else clr = color;
 
-                        float fff = symbPixPaths[curPixelIndex].GetBounds().Width / 3;
+                        float fSize = symbPixPaths[curPixelIndex].GetBounds().Width / 3;
                         Brush br = new SolidBrush(clr);
-                        string ss = string.Format("{0:0}", curPixelIndex);
-                        Font f = new Font("lucida console", fff, FontStyle.Regular);
+                        string sTxt = string.Format("{0:0}", curPixelIndex);
+                        Font f = new Font("lucida console", fSize, FontStyle.Regular);
 
 
                         PointF stringPointF = new PointF(
-                            symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fff * ss.ToCharArray().Length) / 2,
-                            symbPixPaths[curPixelIndex].GetBounds().Y + symbPixPaths[curPixelIndex].GetBounds().Height / 2 - fff / 2);
+                            symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                            symbPixPaths[curPixelIndex].GetBounds().Y + symbPixPaths[curPixelIndex].GetBounds().Height / 2 - fSize / 2);
 
 
-                        bigSymGrp.Graphics.DrawString(ss, f, br, stringPointF);
+                        bigSymGrp.Graphics.DrawString(sTxt, f, br, stringPointF);
                     }
 
                     bigSymGrp.Render();
@@ -1048,18 +1048,18 @@ namespace ArduinoFontEditor {
                         }
                         else clr = color;
 
-                        float fff = symbPixPaths[curPixelIndex].GetBounds().Width / 3;
+                        float fSize = symbPixPaths[curPixelIndex].GetBounds().Width / 3;
                         Brush br = new SolidBrush(clr);
-                        string ss = string.Format("{0:0}", curPixelIndex);
-                        Font f = new Font("lucida console", fff, FontStyle.Regular);
+                        string sTxt = string.Format("{0:0}", curPixelIndex);
+                        Font f = new Font("lucida console", fSize, FontStyle.Regular);
 
 
                         PointF stringPointF = new PointF(
-                            symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fff * ss.ToCharArray().Length) / 2,
-                            symbPixPaths[curPixelIndex].GetBounds().Y + symbPixPaths[curPixelIndex].GetBounds().Height / 2 - fff / 2);
+                            symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                            symbPixPaths[curPixelIndex].GetBounds().Y + symbPixPaths[curPixelIndex].GetBounds().Height / 2 - fSize / 2);
 
 
-                        bigSymGrp.Graphics.DrawString(ss, f, br, stringPointF);
+                        bigSymGrp.Graphics.DrawString(sTxt, f, br, stringPointF);
                     }
 
                     bigSymGrp.Render();
@@ -1088,18 +1088,18 @@ namespace ArduinoFontEditor {
                         }
                         else clr = color;
 
-                        float fff = symbPixPaths[curPixelIndex].GetBounds().Width / 3;
+                        float fSize = symbPixPaths[curPixelIndex].GetBounds().Width / 3;
                         Brush br = new SolidBrush(clr);
-                        string ss = string.Format("{0:0}", curPixelIndex);
-                        Font f = new Font("lucida console", fff, FontStyle.Regular);
+                        string sTxt = string.Format("{0:0}", curPixelIndex);
+                        Font f = new Font("lucida console", fSize, FontStyle.Regular);
 
 
                         PointF stringPointF = new PointF(
-                            symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fff * ss.ToCharArray().Length) / 2,
-                            symbPixPaths[curPixelIndex].GetBounds().Y + symbPixPaths[curPixelIndex].GetBounds().Height / 2 - fff / 2);
+                            symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                            symbPixPaths[curPixelIndex].GetBounds().Y + symbPixPaths[curPixelIndex].GetBounds().Height / 2 - fSize / 2);
 
 
-                        bigSymGrp.Graphics.DrawString(ss, f, br, stringPointF);
+                        bigSymGrp.Graphics.DrawString(sTxt, f, br, stringPointF);
                     }
 
                     bigSymGrp.Render();
@@ -1205,18 +1205,18 @@ namespace ArduinoFontEditor {
                             }
                             else clr = color;
 
-                            float fff = symbPixPaths[curPixelIndex].GetBounds().Width / 3;
+                            float fSize = symbPixPaths[curPixelIndex].GetBounds().Width / 3;
                             Brush br = new SolidBrush(clr);
-                            string ss = string.Format("{0:0}", curPixelIndex);
-                            Font f = new Font("lucida console", fff, FontStyle.Regular);
+                            string sTxt = string.Format("{0:0}", curPixelIndex);
+                            Font f = new Font("lucida console", fSize, FontStyle.Regular);
 
 
                             PointF stringPointF = new PointF(
-                                symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fff * ss.ToCharArray().Length) / 2,
-                                symbPixPaths[curPixelIndex].GetBounds().Y + symbPixPaths[curPixelIndex].GetBounds().Height / 2 - fff / 2);
+                                symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                                symbPixPaths[curPixelIndex].GetBounds().Y + symbPixPaths[curPixelIndex].GetBounds().Height / 2 - fSize / 2);
 
 
-                            bigSymGrp.Graphics.DrawString(ss, f, br, stringPointF);
+                            bigSymGrp.Graphics.DrawString(sTxt, f, br, stringPointF);
                         }
 
                         bigSymGrp.Render();

@@ -479,7 +479,7 @@ namespace ArduinoFontEditor
                 float PSizeX = bigPointSizeX;
                 float PSizeY = bigPointSizeY;
 
-                int sIndex = 0;
+                int symPixelsCount = 0;
                 // Counts down the cells left in the current row. When it reaches 0, drawing
                 // continues on the next row.
                 int lIndex = rPixelsX;
@@ -505,16 +505,16 @@ namespace ArduinoFontEditor
 
                         if (symBits[i])
                         {
-                            this.symbPixPens[sIndex] = new Pen(this.pixOnColor);
+                            this.symbPixPens[symPixelsCount] = new Pen(this.pixOnColor);
                         }
                         else
                         {
-                            this.symbPixPens[sIndex] = new Pen(this.pixOffColor);
+                            this.symbPixPens[symPixelsCount] = new Pen(this.pixOffColor);
                         }
 
                         sY += this.bigPointSizeY + this.bigSymPixDist;
-                        this.symbPixIndex[sIndex] = sIndex;
-                        sIndex++;
+                        this.symbPixIndex[symPixelsCount] = symPixelsCount;
+                        symPixelsCount++;
                         lIndex--;
                         if (lIndex <= 0)
                         {
@@ -531,20 +531,20 @@ namespace ArduinoFontEditor
                         PPoints[2] = new PointF(sX + PSizeX, sY + PSizeY);
                         PPoints[3] = new PointF(sX, sY + PSizeY);
                         PPoints[4] = new PointF(sX, sY);
-                        this.symbPixPaths[sIndex] = new System.Drawing.Drawing2D.GraphicsPath();
-                        this.symbPixPaths[sIndex].AddLines(PPoints);
+                        this.symbPixPaths[symPixelsCount] = new System.Drawing.Drawing2D.GraphicsPath();
+                        this.symbPixPaths[symPixelsCount].AddLines(PPoints);
                         if (symBits[i])
                         {
-                            this.symbPixPens[sIndex] = new Pen(this.pixOnColor);
+                            this.symbPixPens[symPixelsCount] = new Pen(this.pixOnColor);
                         }
                         else
                         {
-                            this.symbPixPens[sIndex] = new Pen(this.pixOffColor);
+                            this.symbPixPens[symPixelsCount] = new Pen(this.pixOffColor);
                         }
 
                         sX += this.bigPointSizeX + this.bigSymPixDist;
-                        this.symbPixIndex[sIndex] = sIndex;
-                        sIndex++;
+                        this.symbPixIndex[symPixelsCount] = symPixelsCount;
+                        symPixelsCount++;
                         lIndex--;
                         if (lIndex <= 0)
                         {
@@ -883,12 +883,12 @@ namespace ArduinoFontEditor
                     BitsArrayToSymbol();
                     break;
                 case 2: //Move TOP
-                    List<bool> oneUP = symbCopyMoveTest.ToList<bool>();
+                    List<bool> oneUp = symbCopyMoveTest.ToList<bool>();
                     // Takes the first buffer row (symCopylineShift cells) and moves it to the end,
                     // which shifts everything up one row.
-                    oneUP.AddRange(oneUP.GetRange(0, symCopylineShift)); ;
-                    oneUP.RemoveRange(0, symCopylineShift);
-                    this.symbCopyMoveTest = oneUP.ToArray();
+                    oneUp.AddRange(oneUp.GetRange(0, symCopylineShift)); ;
+                    oneUp.RemoveRange(0, symCopylineShift);
+                    this.symbCopyMoveTest = oneUp.ToArray();
                     BitsArrayToSymbol();
                     break;
                 case 3: //Move BOTTOM
