@@ -610,7 +610,6 @@ namespace ArduinoFontEditor {
 
 
                 bool fill = true;
-                bool numsFirstOn = false;
 
 
             // Off pixels are drawn before on pixels, so lit cells are painted last.
@@ -665,7 +664,7 @@ namespace ArduinoFontEditor {
 
 
                 PointF stringPointF = new PointF(
-                    pPath.GetBounds().X + pPath.GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                    pPath.GetBounds().X + pPath.GetBounds().Width / 2 - (fSize * sTxt.Length) / 2,
                     pPath.GetBounds().Y + pPath.GetBounds().Height / 2 - fSize / 2);
 
 
@@ -764,7 +763,7 @@ namespace ArduinoFontEditor {
 
 
                                             PointF stringPointF = new PointF(
-                                                symbPixPaths[lastPixelIndex].GetBounds().X + symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                                                symbPixPaths[lastPixelIndex].GetBounds().X + symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.Length) / 2,
                                                 symbPixPaths[lastPixelIndex].GetBounds().Y + symbPixPaths[lastPixelIndex].GetBounds().Height / 2 - fSize / 2);
 
 
@@ -858,7 +857,7 @@ namespace ArduinoFontEditor {
 
 
                                         PointF stringPointF = new PointF(
-                                            symbPixPaths[i].GetBounds().X + symbPixPaths[i].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                                            symbPixPaths[i].GetBounds().X + symbPixPaths[i].GetBounds().Width / 2 - (fSize * sTxt.Length) / 2,
                                             symbPixPaths[i].GetBounds().Y + symbPixPaths[i].GetBounds().Height / 2 - fSize / 2);
 
 
@@ -913,7 +912,7 @@ namespace ArduinoFontEditor {
 
 
                     PointF stringPointF = new PointF(
-                        symbPixPaths[lastPixelIndex].GetBounds().X + symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                        symbPixPaths[lastPixelIndex].GetBounds().X + symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.Length) / 2,
                         symbPixPaths[lastPixelIndex].GetBounds().Y + symbPixPaths[lastPixelIndex].GetBounds().Height / 2 - fSize / 2);
 
 
@@ -1022,7 +1021,7 @@ namespace ArduinoFontEditor {
 
 
                         PointF stringPointF = new PointF(
-                            symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                            symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.Length) / 2,
                             symbPixPaths[curPixelIndex].GetBounds().Y + symbPixPaths[curPixelIndex].GetBounds().Height / 2 - fSize / 2);
 
 
@@ -1055,7 +1054,7 @@ namespace ArduinoFontEditor {
 
 
                         PointF stringPointF = new PointF(
-                            symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                            symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.Length) / 2,
                             symbPixPaths[curPixelIndex].GetBounds().Y + symbPixPaths[curPixelIndex].GetBounds().Height / 2 - fSize / 2);
 
 
@@ -1095,7 +1094,7 @@ namespace ArduinoFontEditor {
 
 
                         PointF stringPointF = new PointF(
-                            symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                            symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.Length) / 2,
                             symbPixPaths[curPixelIndex].GetBounds().Y + symbPixPaths[curPixelIndex].GetBounds().Height / 2 - fSize / 2);
 
 
@@ -1111,7 +1110,6 @@ namespace ArduinoFontEditor {
 
         #region EVENT HANDLERS
         private void TestMoveSymbol() {
-            string ss = "";
         }
 
         private void FormCreateFont_MouseMove(object sender, MouseEventArgs e) {
@@ -1212,7 +1210,7 @@ namespace ArduinoFontEditor {
 
 
                             PointF stringPointF = new PointF(
-                                symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.ToCharArray().Length) / 2,
+                                symbPixPaths[curPixelIndex].GetBounds().X + symbPixPaths[curPixelIndex].GetBounds().Width / 2 - (fSize * sTxt.Length) / 2,
                                 symbPixPaths[curPixelIndex].GetBounds().Y + symbPixPaths[curPixelIndex].GetBounds().Height / 2 - fSize / 2);
 
 

@@ -556,7 +556,6 @@ namespace ArduinoFontEditor
                 }
 
                 bool fill = true;
-                bool back = false;
 
                 // Off cells are drawn first and on cells after them, so an on cell always ends up
                 // on top where two cells touch.
@@ -612,7 +611,7 @@ namespace ArduinoFontEditor
                 float fSize = pPath.GetBounds().Width / 3;
                 Brush fBrush = new SolidBrush(fontColor);
                 Font pFonte = new Font(@"lucida console", fSize, FontStyle.Regular);
-                PointF textPoint = new PointF(pPath.GetBounds().X + pPath.GetBounds().Width / 2 - (fSize * pSText.ToCharArray().Length / 2), pPath.GetBounds().Y + pPath.GetBounds().Height / 2 - fSize / 2);
+                PointF textPoint = new PointF(pPath.GetBounds().X + pPath.GetBounds().Width / 2 - (fSize * pSText.Length / 2), pPath.GetBounds().Y + pPath.GetBounds().Height / 2 - fSize / 2);
                 bigSymGrp.Graphics.DrawString(pSText, pFonte, fBrush, textPoint);
                 fBrush.Dispose(); pFonte.Dispose();
             }
@@ -652,7 +651,7 @@ namespace ArduinoFontEditor
 
             if (symbPixPaths != null)
             {
-                PointF mousePointTest = new PointF((float)e.X, (float)e.Y);
+                PointF mousePointTest = new PointF(e.X, e.Y);
                 // Stays false unless the point lies inside the clip. A false value at the end of
                 // the method makes the highlight clear.
                 inRegion = false;
@@ -690,11 +689,11 @@ namespace ArduinoFontEditor
                                         {
                                             if (this.sBack) if (!symBits[lastPixelIndex]) resNum = this.pixOffColor;
                                         }
-                                        float sFont = (float)this.symbPixPaths[lastPixelIndex].GetBounds().Width / 3;
+                                        float sFont = this.symbPixPaths[lastPixelIndex].GetBounds().Width / 3;
                                         Brush cFont = new SolidBrush(resNum);
-                                        string sTxt = ((int)lastPixelIndex).ToString("0");
+                                        string sTxt = lastPixelIndex.ToString("0");
                                         Font nFont = new Font(@"lucida console", sFont, FontStyle.Regular);
-                                        PointF nPoint = new PointF((float)this.symbPixPaths[lastPixelIndex].GetBounds().X + (float)this.symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - sFont * sTxt.ToCharArray().Length / 2, (float)this.symbPixPaths[lastPixelIndex].GetBounds().Y + (float)this.symbPixPaths[lastPixelIndex].GetBounds().Height / 2 - sFont / 2);
+                                        PointF nPoint = new PointF(this.symbPixPaths[lastPixelIndex].GetBounds().X + this.symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - sFont * sTxt.Length / 2, this.symbPixPaths[lastPixelIndex].GetBounds().Y + this.symbPixPaths[lastPixelIndex].GetBounds().Height / 2 - sFont / 2);
                                         this.bigSymGrp.Graphics.DrawString(sTxt, nFont, cFont, nPoint);
                                         cFont.Dispose(); nFont.Dispose();
                                     }
@@ -795,11 +794,11 @@ namespace ArduinoFontEditor
                                     {
                                         resNum = oCr;
                                     }
-                                    float sFont = (float)this.symbPixPaths[i].GetBounds().Width / 3;
+                                    float sFont = this.symbPixPaths[i].GetBounds().Width / 3;
                                     Brush cFont = new SolidBrush(resNum);
-                                    string sTxt = ((int)i).ToString("0");
+                                    string sTxt = i.ToString("0");
                                     Font nFont = new Font(@"lucida console", sFont, FontStyle.Regular);
-                                    PointF nPoint = new PointF((float)this.symbPixPaths[i].GetBounds().X + (float)this.symbPixPaths[i].GetBounds().Width / 2 - sFont * sTxt.ToCharArray().Length / 2, (float)this.symbPixPaths[i].GetBounds().Y + (float)this.symbPixPaths[i].GetBounds().Height / 2 - sFont / 2);
+                                    PointF nPoint = new PointF(this.symbPixPaths[i].GetBounds().X + this.symbPixPaths[i].GetBounds().Width / 2 - sFont * sTxt.Length / 2, this.symbPixPaths[i].GetBounds().Y + this.symbPixPaths[i].GetBounds().Height / 2 - sFont / 2);
                                     this.bigSymGrp.Graphics.DrawString(sTxt, nFont, cFont, nPoint);
                                     cFont.Dispose(); nFont.Dispose();
                                 }
@@ -837,11 +836,11 @@ namespace ArduinoFontEditor
                     {
                         if (this.sBack) if (!symBits[lastPixelIndex]) resNum = this.pixOffColor;
                     }
-                    float sFont = (float)this.symbPixPaths[lastPixelIndex].GetBounds().Width / 3;
+                    float sFont = this.symbPixPaths[lastPixelIndex].GetBounds().Width / 3;
                     Brush cFont = new SolidBrush(resNum);
-                    string sTxt = ((int)lastPixelIndex).ToString("0");
+                    string sTxt = lastPixelIndex.ToString("0");
                     Font nFont = new Font(@"lucida console", sFont, FontStyle.Regular);
-                    PointF nPoint = new PointF((float)this.symbPixPaths[lastPixelIndex].GetBounds().X + (float)this.symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - sFont * sTxt.ToCharArray().Length / 2, (float)this.symbPixPaths[lastPixelIndex].GetBounds().Y + (float)this.symbPixPaths[lastPixelIndex].GetBounds().Height / 2 - sFont / 2);
+                    PointF nPoint = new PointF(this.symbPixPaths[lastPixelIndex].GetBounds().X + this.symbPixPaths[lastPixelIndex].GetBounds().Width / 2 - sFont * sTxt.Length / 2, this.symbPixPaths[lastPixelIndex].GetBounds().Y + this.symbPixPaths[lastPixelIndex].GetBounds().Height / 2 - sFont / 2);
                     this.bigSymGrp.Graphics.DrawString(sTxt, nFont, cFont, nPoint);
                     cFont.Dispose(); nFont.Dispose();
                 }
@@ -886,7 +885,7 @@ namespace ArduinoFontEditor
                     List<bool> oneUp = symbCopyMoveTest.ToList<bool>();
                     // Takes the first buffer row (symCopylineShift cells) and moves it to the end,
                     // which shifts everything up one row.
-                    oneUp.AddRange(oneUp.GetRange(0, symCopylineShift)); ;
+                    oneUp.AddRange(oneUp.GetRange(0, symCopylineShift));
                     oneUp.RemoveRange(0, symCopylineShift);
                     this.symbCopyMoveTest = oneUp.ToArray();
                     BitsArrayToSymbol();
@@ -895,7 +894,7 @@ namespace ArduinoFontEditor
                     List<bool> oneDown = symbCopyMoveTest.ToList<bool>();
                     // Takes the last buffer row and moves it to the front, which shifts everything
                     // down one row.
-                    oneDown.InsertRange(0, oneDown.GetRange(oneDown.Count - symCopylineShift, symCopylineShift)); ;
+                    oneDown.InsertRange(0, oneDown.GetRange(oneDown.Count - symCopylineShift, symCopylineShift));
                     oneDown.RemoveRange(oneDown.Count - symCopylineShift, symCopylineShift);
                     this.symbCopyMoveTest = oneDown.ToArray();
                     BitsArrayToSymbol();
@@ -931,11 +930,11 @@ namespace ArduinoFontEditor
                         {
                             resNum = oCr;
                         }
-                        float sFont = (float)this.symbPixPaths[curPixelIndex].GetBounds().Width / 3;
+                        float sFont = this.symbPixPaths[curPixelIndex].GetBounds().Width / 3;
                         Brush cFont = new SolidBrush(resNum);
-                        string sTxt = ((int)curPixelIndex).ToString("0");
+                        string sTxt = curPixelIndex.ToString("0");
                         Font nFont = new Font(@"lucida console", sFont, FontStyle.Regular);
-                        PointF nPoint = new PointF((float)this.symbPixPaths[curPixelIndex].GetBounds().X + (float)this.symbPixPaths[curPixelIndex].GetBounds().Width / 2 - sFont * sTxt.ToCharArray().Length / 2, (float)this.symbPixPaths[curPixelIndex].GetBounds().Y + (float)this.symbPixPaths[curPixelIndex].GetBounds().Height / 2 - sFont / 2);
+                        PointF nPoint = new PointF(this.symbPixPaths[curPixelIndex].GetBounds().X + this.symbPixPaths[curPixelIndex].GetBounds().Width / 2 - sFont * sTxt.Length / 2, this.symbPixPaths[curPixelIndex].GetBounds().Y + this.symbPixPaths[curPixelIndex].GetBounds().Height / 2 - sFont / 2);
                         this.bigSymGrp.Graphics.DrawString(sTxt, nFont, cFont, nPoint);
                     }
 
@@ -962,11 +961,11 @@ namespace ArduinoFontEditor
                         {
                             resNum = oCr;
                         }
-                        float sFont = (float)this.symbPixPaths[curPixelIndex].GetBounds().Width / 3;
+                        float sFont = this.symbPixPaths[curPixelIndex].GetBounds().Width / 3;
                         Brush cFont = new SolidBrush(resNum);
-                        string sTxt = ((int)curPixelIndex).ToString("0");
+                        string sTxt = curPixelIndex.ToString("0");
                         Font nFont = new Font(@"lucida console", sFont, FontStyle.Regular);
-                        PointF nPoint = new PointF((float)this.symbPixPaths[curPixelIndex].GetBounds().X + (float)this.symbPixPaths[curPixelIndex].GetBounds().Width / 2 - sFont * sTxt.ToCharArray().Length / 2, (float)this.symbPixPaths[curPixelIndex].GetBounds().Y + (float)this.symbPixPaths[curPixelIndex].GetBounds().Height / 2 - sFont / 2);
+                        PointF nPoint = new PointF(this.symbPixPaths[curPixelIndex].GetBounds().X + this.symbPixPaths[curPixelIndex].GetBounds().Width / 2 - sFont * sTxt.Length / 2, this.symbPixPaths[curPixelIndex].GetBounds().Y + this.symbPixPaths[curPixelIndex].GetBounds().Height / 2 - sFont / 2);
                         this.bigSymGrp.Graphics.DrawString(sTxt, nFont, cFont, nPoint);
                     }
                     bigSymGrp.Render();
@@ -1002,11 +1001,11 @@ namespace ArduinoFontEditor
                         {
                             resNum = oCr;
                         }
-                        float sFont = (float)this.symbPixPaths[curPixelIndex].GetBounds().Width / 3;
+                        float sFont = this.symbPixPaths[curPixelIndex].GetBounds().Width / 3;
                         Brush cFont = new SolidBrush(resNum);
-                        string sTxt = ((int)curPixelIndex).ToString("0");
+                        string sTxt = curPixelIndex.ToString("0");
                         Font nFont = new Font(@"lucida console", sFont, FontStyle.Regular);
-                        PointF nPoint = new PointF((float)this.symbPixPaths[curPixelIndex].GetBounds().X + (float)this.symbPixPaths[curPixelIndex].GetBounds().Width / 2 - sFont * sTxt.ToCharArray().Length / 2, (float)this.symbPixPaths[curPixelIndex].GetBounds().Y + (float)this.symbPixPaths[curPixelIndex].GetBounds().Height / 2 - sFont / 2);
+                        PointF nPoint = new PointF(this.symbPixPaths[curPixelIndex].GetBounds().X + this.symbPixPaths[curPixelIndex].GetBounds().Width / 2 - sFont * sTxt.Length / 2, this.symbPixPaths[curPixelIndex].GetBounds().Y + this.symbPixPaths[curPixelIndex].GetBounds().Height / 2 - sFont / 2);
                         this.bigSymGrp.Graphics.DrawString(sTxt, nFont, cFont, nPoint);
                     }
                     bigSymGrp.Render();
@@ -1019,7 +1018,6 @@ namespace ArduinoFontEditor
         /// </summary>
         private void TestMoveSymbol()
         {
-            string h = "";
         }
         #endregion
         #region Controls Event Handlers
@@ -1121,11 +1119,11 @@ namespace ArduinoFontEditor
                                 {
                                     resNum = oCr;
                                 }
-                                float sFont = (float)this.symbPixPaths[curPixelIndex].GetBounds().Width / 3;
+                                float sFont = this.symbPixPaths[curPixelIndex].GetBounds().Width / 3;
                                 Brush cFont = new SolidBrush(resNum);
-                                string sTxt = ((int)curPixelIndex).ToString("0");
+                                string sTxt = curPixelIndex.ToString("0");
                                 Font nFont = new Font(@"lucida console", sFont, FontStyle.Regular);
-                                PointF nPoint = new PointF((float)this.symbPixPaths[curPixelIndex].GetBounds().X + (float)this.symbPixPaths[curPixelIndex].GetBounds().Width / 2 - sFont * sTxt.ToCharArray().Length / 2, (float)this.symbPixPaths[curPixelIndex].GetBounds().Y + (float)this.symbPixPaths[curPixelIndex].GetBounds().Height / 2 - sFont / 2);
+                                PointF nPoint = new PointF(this.symbPixPaths[curPixelIndex].GetBounds().X + this.symbPixPaths[curPixelIndex].GetBounds().Width / 2 - sFont * sTxt.Length / 2, this.symbPixPaths[curPixelIndex].GetBounds().Y + this.symbPixPaths[curPixelIndex].GetBounds().Height / 2 - sFont / 2);
                                 this.bigSymGrp.Graphics.DrawString(sTxt, nFont, cFont, nPoint);
                             }
                             bigSymGrp.Render();
