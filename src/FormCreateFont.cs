@@ -246,14 +246,14 @@ namespace ArduinoFontEditor {
             if (NMR_Mode.Value == 0) {
                 NMR_PixX.Minimum = 1;
                 NMR_PixX.Increment = 1;
-                NMR_PixY.Minimum = 8;
-                NMR_PixY.Increment = 8;
+                NMR_PixY.Minimum = symBitSize;
+                NMR_PixY.Increment = symBitSize;
                 symbPixelsX = (int)NMR_PixX.Value;
                 symbPixelsY = (int)NMR_PixY.Value;
             }
             else if (NMR_Mode.Value == 1) {
-                NMR_PixX.Minimum = 8;
-                NMR_PixX.Increment = 8;
+                NMR_PixX.Minimum = symBitSize;
+                NMR_PixX.Increment = symBitSize;
                 NMR_PixY.Minimum = 1;
                 NMR_PixY.Increment = 1;
                 symbPixelsX = (int)NMR_PixX.Value;
@@ -1400,15 +1400,15 @@ namespace ArduinoFontEditor {
             if (sMode == 0) {
                 NMR_PixX.Minimum = 1;
                 NMR_PixX.Increment = 1;
-                NMR_PixY.Minimum = 8;
-                NMR_PixY.Increment = 8;
+                NMR_PixY.Minimum = symBitSize;
+                NMR_PixY.Increment = symBitSize;
                 symbPixelsX = (int)NMR_PixX.Value;
                 symbPixelsY = (int)NMR_PixY.Value;
                 RecreateSymbol();
             }
             else if (sMode == 1) {
-                NMR_PixX.Minimum = 8;
-                NMR_PixX.Increment = 8;
+                NMR_PixX.Minimum = symBitSize;
+                NMR_PixX.Increment = symBitSize;
                 NMR_PixY.Minimum = 1;
                 NMR_PixY.Increment = 1;
                 symbPixelsX = (int)NMR_PixX.Value;
